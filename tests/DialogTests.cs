@@ -36,5 +36,16 @@ namespace Rainbow_Configurator.Tests
             Assert.Equal(new byte[] { 0xCC, 0xC8, 0xD7, 0, 0, 0x20 }, files.ReadLastMACFile());
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void CameraNumDialogSetsTheCameraLessOne()
+        {
+            var fm = new frmMain();
+            var f = new frmCameraNum();
+            f.FM = fm;
+            Ui.Control<NumericUpDown>(f, "numCameraNum").Value = 3;
+            Ui.Call(f, "btnOK_Click");
+            Assert.Equal(2, fm.CameraNum);
+        }
     }
 }
