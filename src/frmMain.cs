@@ -1338,7 +1338,7 @@ namespace Rainbow_Configurator
                                 resData[NumResponse].Version += ".";
                                 resData[NumResponse].Version += (bufferI % 100).ToString("D2");
                                 
-                                if (RxBuff[1] > 0x53)
+                                if (RxBuff[1] > 0x33)
                                 {
                                     resData[NumResponse].AppTitle = string.Empty;
                                     byte[] AppTitleBuffer = new byte[MAX_BUFFER_SIZE];

@@ -46,17 +46,59 @@ namespace Rainbow_Configurator.Tests
         /// <summary>
         /// The seven lines of opt.inf beside the program, pointed at this machine.
         /// </summary>
-        public static void WriteOptions(string mac = "CC:C8:D7:02:02:00", int port = 1, string dbVersion = "1.0.0", bool fwRuleCreated = true)
+        public static void WriteOptions(string iface = "lo", int port = 1, string dbVersion = "1.0.0", bool fwRuleCreated = true)
         {
-            File.WriteAllLines(Path.Combine(Folder, "opt.inf"), new[] { mac, "127.255.255.255", port.ToString(), dbVersion, "", "lo", fwRuleCreated.ToString() });
+            File.WriteAllLines(Path.Combine(Folder, "opt.inf"), new[] { "CC:C8:D7:02:02:00", "127.255.255.255", port.ToString(), dbVersion, "", iface, fwRuleCreated.ToString() });
         }
 
         /// <summary>
-        /// Outside: runs the calling test in its own process, fails with its output when it fails,
-        /// and returns true. Inside that process: returns false, and the test goes on.
+        /// Inside: the main window shown, its Load run, as the program starts.
         /// </summary>
-        public static bool Run(object test, Dictionary<string, string> env = null, [CallerMemberName] string method = null)
+        public static frmMain Start(string iface = "lo")
         {
+            WriteOptions(iface);
+            var fm = new frmMain();
+            fm.Show();
+            return fm;
+        }
+
+        /// <summary>
+        /// Inside: a search through the Search button, then the row picked as a click would.
+        /// </summary>
+        public static ListView Search(frmMain fm, int select = -1)
+        {
+            Ui.Call(fm, "btnSearch_Click");
+            var list = Ui.Control<ListView>(fm, "lstElements");
+            if (select >= 0)
+                list.Items[select].Selected = true;
+            return list;
+        }
+
+        /// <summary>
+        /// Inside: stops the stand-in units the test was started with.
+        /// </summary>
+        public static void StopUnits()
+        {
+            Process units = Process.GetProcessById(int.Parse(Environment.GetEnvironmentVariable("UNITS_PID")));
+            units.Kill();
+            units.WaitForExit();
+        }
+
+        public static bool Run(object test, Dictionary<string, string> env = null, bool units = false, [CallerMemberName] string method = null)
+        {
+            string output;
+            return Run(test, out output, env, units, method);
+        }
+
+        /// <summary>
+        /// Outside: runs the calling test in its own process, with the stand-in units on 127.0.0.2
+        /// and 127.0.0.3 when asked, fails with its output when it fails, and returns true with
+        /// the output of the test and the units. Inside that process: returns false, and the test
+        /// goes on.
+        /// </summary>
+        public static bool Run(object test, out string output, Dictionary<string, string> env = null, bool units = false, [CallerMemberName] string method = null)
+        {
+            output = null;
             if (inside)
                 return false;
             var start = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(Folder, "RainbowConfigurator.Tests.exe") + "\" " + test.GetType().FullName + ":" + method);
@@ -67,15 +109,38 @@ namespace Rainbow_Configurator.Tests
             // Nothing leaves the machine: the camera database update check goes to a closed
             // loopback port unless the test points it at the stand-in server.
             start.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:9/";
+            start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(Folder, "libttyshim.so");
             foreach (var e in env ?? new Dictionary<string, string>())
                 start.EnvironmentVariables[e.Key] = e.Value;
+            Process unitsProcess = null;
+            if (units)
+            {
+                unitsProcess = Process.Start(new ProcessStartInfo(Path.Combine(Folder, "rainbowfield"), "127.0.0.2 127.0.0.3")
+                {
+                    UseShellExecute = false,
+                    WorkingDirectory = Folder,
+                    RedirectStandardOutput = true
+                });
+                // Ready once both have printed their first line.
+                unitsProcess.StandardOutput.ReadLine();
+                unitsProcess.StandardOutput.ReadLine();
+                start.EnvironmentVariables["UNITS_PID"] = unitsProcess.Id.ToString();
+            }
             using (Process p = Process.Start(start))
             {
                 var err = p.StandardError.ReadToEndAsync();
-                string output = p.StandardOutput.ReadToEnd();
-                if (!p.WaitForExit(120000))
+                var outText = p.StandardOutput.ReadToEndAsync();
+                if (!p.WaitForExit(180000))
                     p.Kill();
-                Assert.True(p.ExitCode == 0, output + err.Result);
+                p.WaitForExit();
+                output = outText.Result + err.Result;
+                if (unitsProcess != null)
+                {
+                    if (!unitsProcess.HasExited)
+                        unitsProcess.Kill();
+                    output += unitsProcess.StandardOutput.ReadToEnd();
+                }
+                Assert.True(p.ExitCode == 0, output);
             }
             return true;
         }
