@@ -180,6 +180,18 @@ namespace Rainbow_Configurator.Tests
         }
 
         /// <summary>
+        /// A step that picks a file in Mono's open-file box: its file name box, then Open.
+        /// </summary>
+        public static Action<Form> Open(string path)
+        {
+            return f =>
+            {
+                f.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+        }
+
+        /// <summary>
         /// A step that types into a dialog's text boxes, then presses its OK button.
         /// </summary>
         public static Action<Form> Type(params string[] fieldAndText)

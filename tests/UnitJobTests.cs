@@ -130,6 +130,62 @@ namespace Rainbow_Configurator.Tests
             Assert.True((bool)Ui.Call(fm, "SendTest"));
         }
 
+        [Fact]
+        public void RebootLogsInWithThePasswordOrSaysItIsInvalid()
+        {
+            string output;
+            if (InProgram.Run(this, out output, units: true))
+            {
+                Assert.Contains("unit 2: wrong login", output);
+                Assert.Contains("unit 1: login\nunit 1: $reboot", output);
+                return;
+            }
+            frmMain fm = InProgram.Start();
+            ListView list = InProgram.Search(fm, select: 1);
+            var boxes = new Dialogs(Dialogs.Type("txtPassword", "nope"), Dialogs.Press(DialogResult.OK));
+            Ui.Call(fm, "btnReset_Click");
+            Assert.Equal(new[] { "Password", "Invalid Password!" }, boxes.Seen);
+
+            list.Items[0].Selected = true;
+            boxes = new Dialogs(Dialogs.Type("txtPassword", "rainbow"));
+            Ui.Call(fm, "btnReset_Click");
+            Assert.Equal(new[] { "Password" }, boxes.Seen);
+        }
+
+        [Fact]
+        public void FirmwareUpdateStartsEflashWithTheUnitsAddressMACAndFile()
+        {
+            string output;
+            string fw = Path.Combine(InProgram.Folder, "fw 123.bin");
+            string wrong = Path.Combine(InProgram.Folder, "fw215.bin");
+            if (InProgram.Run(this, out output, units: true))
+            {
+                Assert.Contains("unit 1: login\nunit 1: $fwupgrd", output);
+                Assert.Contains("eflash: 127.0.0.2 CC.C8.D7.00.00.01 " + fw + " 9 bytes", output);
+                Assert.Contains("eflash: 127.0.0.3 CC.C8.D7.00.00.02 " + fw + " 9 bytes", output);
+                Assert.DoesNotContain(wrong, output);
+                return;
+            }
+            File.WriteAllText(fw, "fwv:123..");
+            File.WriteAllText(wrong, "fwv:215..");
+            frmMain fm = InProgram.Start();
+            ListView list = InProgram.Search(fm);
+
+            // None selected: the address and MAC are typed in.
+            var boxes = new Dialogs(Dialogs.Type("txtIPAddress", "127.0.0.3", "txtMAC", "CC.C8.D7.00.00.02"), Dialogs.Open(fw));
+            Ui.Call(fm, "btnUpdateFW_Click");
+            Assert.Equal(new[] { "Manual Upgrade", "Open" }, boxes.Seen);
+
+            list.Items[0].Selected = true;
+            boxes = new Dialogs(Dialogs.Open(wrong), Dialogs.Press(DialogResult.OK));
+            Ui.Call(fm, "btnUpdateFW_Click");
+            Assert.Equal("The selected firmware is not compatible with the hardware!", boxes.Seen[1]);
+
+            boxes = new Dialogs(Dialogs.Open(fw), Dialogs.Type("txtPassword", "rainbow"));
+            Ui.Call(fm, "btnUpdateFW_Click");
+            Assert.Equal(new[] { "Open", "Password" }, boxes.Seen);
+        }
+
         /// <summary>
         /// Answers the search from 127.0.0.4 to 127.0.0.8 with the replies given, in turn.
         /// </summary>
