@@ -22,6 +22,11 @@ namespace Rainbow_Configurator.Tests
         public static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
         private static bool inside;
 
+        public static bool Inside
+        {
+            get { return inside; }
+        }
+
         static int Main(string[] args)
         {
             inside = true;
