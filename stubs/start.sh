@@ -21,4 +21,4 @@ if [ "$1" = "--update-server" ]; then
     proxy=http://127.0.0.1:8123/
 fi
 trap 'kill $pids' EXIT
-http_proxy=$proxy MONO_IOMAP=all LD_PRELOAD="$out/libttyshim.so" mono RainbowConfigurator.exe
+MONO_HELP_VIEWER=xchm http_proxy=$proxy MONO_IOMAP=all LD_PRELOAD="$out/libttyshim.so" mono RainbowConfigurator.exe
