@@ -103,6 +103,9 @@ static void discovery(struct unit *u, int s)
     if (n != 4 || rx[0] != 0xFF || rx[1] != 0x04 || rx[2] != 0x02 || rx[3] != 0xFB)
         return;
     printf("unit %d: discovery from %s\n", u->k, inet_ntoa(from.sin_addr));
+    /* As over a network, the reply comes after the asker has its own broadcast back, which the
+     * program reads and throws away first. */
+    usleep(50000);
     memset(tx, 0, sizeof tx);
     tx[0] = 0xFE;
     tx[1] = sizeof tx;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -46,6 +47,21 @@ namespace Rainbow_Configurator.Tests
             Ui.Control<NumericUpDown>(f, "numCameraNum").Value = 3;
             Ui.Call(f, "btnOK_Click");
             Assert.Equal(2, fm.CameraNum);
+        }
+
+        [Fact]
+        public void InfoShowsTheProductNameAndVersion()
+        {
+            if (InProgram.Run(this)) return;
+            string[] shown = null;
+            var boxes = new Dialogs(f =>
+            {
+                shown = f.Controls.OfType<Label>().Select(l => l.Text).ToArray();
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Call(InProgram.Start(), "btnInfo_Click");
+            Assert.Contains(Application.ProductName, shown);
+            Assert.Contains("Version " + Application.ProductVersion, shown);
         }
     }
 }

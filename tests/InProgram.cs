@@ -51,9 +51,9 @@ namespace Rainbow_Configurator.Tests
         /// <summary>
         /// The seven lines of opt.inf beside the program, pointed at this machine.
         /// </summary>
-        public static void WriteOptions(string iface = "lo", int port = 1, string dbVersion = "1.0.0", bool fwRuleCreated = true)
+        public static void WriteOptions(string iface = "lo", bool fwRuleCreated = true)
         {
-            File.WriteAllLines(Path.Combine(Folder, "opt.inf"), new[] { "CC:C8:D7:02:02:00", "127.255.255.255", port.ToString(), dbVersion, "", iface, fwRuleCreated.ToString() });
+            File.WriteAllLines(Path.Combine(Folder, "opt.inf"), new[] { "CC:C8:D7:02:02:00", "127.255.255.255", "1", "1.0.0", "", iface, fwRuleCreated.ToString() });
         }
 
         /// <summary>
@@ -84,9 +84,20 @@ namespace Rainbow_Configurator.Tests
         /// </summary>
         public static void StopUnits()
         {
-            Process units = Process.GetProcessById(int.Parse(Environment.GetEnvironmentVariable("UNITS_PID")));
-            units.Kill();
-            units.WaitForExit();
+            Process.GetProcessById(int.Parse(Environment.GetEnvironmentVariable("UNITS_PID"))).Kill();
+            // They are gone once their port refuses a connection.
+            for (;;)
+            {
+                try
+                {
+                    new System.Net.Sockets.TcpClient("127.0.0.2", 65534).Close();
+                    System.Threading.Thread.Sleep(100);
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    return;
+                }
+            }
         }
 
         public static bool Run(object test, Dictionary<string, string> env = null, bool units = false, [CallerMemberName] string method = null)

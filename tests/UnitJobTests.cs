@@ -198,6 +198,8 @@ namespace Rainbow_Configurator.Tests
             {
                 IPEndPoint asker = null;
                 ears.Receive(ref asker);
+                // After the program has read back its own broadcast, as the units do.
+                Thread.Sleep(50);
                 foreach (byte[] reply in replies)
                 {
                     using (var from = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0." + reply[reply.Length - 1]), 0)))
