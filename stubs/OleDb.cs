@@ -27,9 +27,13 @@ namespace System.Data.OleDb
             connection.Open();
         }
 
+        /// <summary>
+        /// As with Jet, closing a connection that never opened does nothing.
+        /// </summary>
         public void Close()
         {
-            connection.Close();
+            if (connection != null)
+                connection.Close();
         }
 
         public OleDbCommand CreateCommand()

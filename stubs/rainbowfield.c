@@ -103,9 +103,6 @@ static void discovery(struct unit *u, int s)
     if (n != 4 || rx[0] != 0xFF || rx[1] != 0x04 || rx[2] != 0x02 || rx[3] != 0xFB)
         return;
     printf("unit %d: discovery from %s\n", u->k, inet_ntoa(from.sin_addr));
-    /* As over a network, the reply comes after the asker has its own broadcast back, which the
-     * program reads and throws away first. */
-    usleep(50000);
     memset(tx, 0, sizeof tx);
     tx[0] = 0xFE;
     tx[1] = sizeof tx;
@@ -295,6 +292,10 @@ int main(int argc, char **argv)
         }
         if (poll(p, (nfds_t)(4 * nunits), -1) < 0)
             continue;
+        /* As over a network, the units answer a search after the asker has its own broadcast
+         * back (the program throws its first datagram away), and they answer in their order. */
+        usleep(50000);
+        poll(p, (nfds_t)(4 * nunits), 0);
         for (i = 0; i < nunits; i++)
             for (j = 0; j < 4; j++) {
                 if (!(p[4 * i + j].revents & POLLIN))

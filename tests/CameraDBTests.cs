@@ -68,6 +68,7 @@ namespace Rainbow_Configurator.Tests
             Assert.Null(missing.GetBrandNameFromID(1));
             Assert.Equal(0, missing.GetBrandID("Borealis"));
             Assert.Equal(0, missing.GetCameraID("BX-10"));
+            Assert.True(missing.DisconnectDB());
 
             Assert.Equal(0, db.GetBrandID(""));
             Assert.Equal(0, db.GetCameraID(""));
