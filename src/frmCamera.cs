@@ -99,7 +99,6 @@ namespace Rainbow_Configurator
 
         private void LoadData()
         {
-            txtURL.Text = FM.cameraParameter[NumCamera].Url;
             txtIPAddress.Text =  FM.cameraParameter[NumCamera].IPAddress;
             txtIPPort.Text = FM.cameraParameter[NumCamera].IPPort.ToString();
             txtUsername.Text = FM.cameraParameter[NumCamera].Username;
@@ -110,23 +109,23 @@ namespace Rainbow_Configurator
                 cbImgSize1.SelectedIndex = FM.cameraParameter[NumCamera].FrameDimension;
 
             int sens = 0;
-            // 65535 and values of 80 or more leave the box with no selection.
-            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] < 80)
+            // 65535 and values above 80 leave the box with no selection.
+            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] <= 80)
                 cbSensor1.SelectedIndex = FM.cameraParameter[NumCamera].Sensors[sens];
             else
                 cbSensor1.SelectedIndex = -1;
             sens++;
-            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] < 80)
+            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] <= 80)
                 cbSensor2.SelectedIndex = FM.cameraParameter[NumCamera].Sensors[sens];
             else
                 cbSensor2.SelectedIndex = -1;
             sens++;
-            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] < 80)
+            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] <= 80)
                 cbSensor3.SelectedIndex = FM.cameraParameter[NumCamera].Sensors[sens];
             else
                 cbSensor3.SelectedIndex = -1;
             sens++;
-            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] < 80)
+            if (FM.cameraParameter[NumCamera].Sensors[sens] != 65535 && FM.cameraParameter[NumCamera].Sensors[sens] <= 80)
                 cbSensor4.SelectedIndex = FM.cameraParameter[NumCamera].Sensors[sens];
             else
                 cbSensor4.SelectedIndex = -1;
@@ -144,15 +143,17 @@ namespace Rainbow_Configurator
                 cbModel.Text = s_model;
             else
                 cbModel.SelectedIndex = -1;
+            // Set last, because setting the model fills in the catalogue URL.
+            txtURL.Text = FM.cameraParameter[NumCamera].Url;
         }
 
         private void SaveData()
         {
             FM.cameraParameter[NumCamera].Url = txtURL.Text;
             FM.cameraParameter[NumCamera].IPAddress = txtIPAddress.Text;
-            // An empty port is stored as 0. Non-numeric text makes Convert.ToInt32 throw.
+            // An empty port, or one that is not a number, is stored as 0.
             if (txtIPPort.Text.Length > 0)
-                FM.cameraParameter[NumCamera].IPPort = Convert.ToInt32(txtIPPort.Text);
+                int.TryParse(txtIPPort.Text, out FM.cameraParameter[NumCamera].IPPort);
             else
                 FM.cameraParameter[NumCamera].IPPort = 0;
             FM.cameraParameter[NumCamera].Username = txtUsername.Text;

@@ -93,14 +93,22 @@ namespace Rainbow_Configurator.Tests
             Assert.Equal(new object[] { "BX-10", "BX-20 PTZ", "BX-30 Outdoor" }, model.Items.Cast<object>());
             model.SelectedIndex = 1;
             Assert.Equal("/img/snapshot.cgi?size=2", Ui.Control<TextBox>(fc, "txtURL").Text);
+            Ui.Control<ComboBox>(fc, "cbSensor1").SelectedIndex = 80;
+            Ui.Control<TextBox>(fc, "txtIPPort").Text = "80a";
             Ui.Call(fc, "btnSet_Click");
             Assert.Equal(2, fm.cameraParameter[0].CameraBrand);
             Assert.Equal(4, fm.cameraParameter[0].CameraModel);
+            // A port that is not a number is stored as 0, as an empty one is.
+            Assert.Equal(0, fm.cameraParameter[0].IPPort);
 
+            // The unit's own URL and the last sensor come back as stored.
+            fm.cameraParameter[0].Url = "/own.jpg";
             var again = new frmCamera { FM = fm };
             Ui.Call(again, "frmCamera_Load");
             Assert.Equal("Borealis", Ui.Control<ComboBox>(again, "cbBrand").Text);
             Assert.Equal("BX-20 PTZ", Ui.Control<ComboBox>(again, "cbModel").Text);
+            Assert.Equal("/own.jpg", Ui.Control<TextBox>(again, "txtURL").Text);
+            Assert.Equal(80, Ui.Control<ComboBox>(again, "cbSensor1").SelectedIndex);
         }
     }
 }
