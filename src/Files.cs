@@ -60,6 +60,7 @@ namespace Rainbow_Configurator
                 // Clean up the streams.
                 dataStream.Dispose();
                 reader.Dispose();
+                res.Close();
             }
             catch (WebException ex)
             {
@@ -122,8 +123,15 @@ namespace Rainbow_Configurator
                 Console.WriteLine(ex.Message);
                 return false;
             }
+            finally
+            {
+                myWebClient.Dispose();
+            }
             // aggiorno le informazioni di database nelle opzioni
             List<string> updinfo = GetDBUpdateInfo();
+            // Without the version and date lines the options keep the old version.
+            if (updinfo == null || updinfo.Count < 3)
+                return false;
             Options.DBVersion = updinfo[1];
             Options.DBDate = updinfo[2];
             SaveOptions();
@@ -240,7 +248,7 @@ namespace Rainbow_Configurator
             nHexVal |= MAC[5];
 
             // converto in stringa e formatto per visualizzazione
-            Options.MACValue = FormatMAC(string.Format("{0,1:X}", nHexVal));
+            Options.MACValue = FormatMAC(string.Format("{0:X12}", nHexVal));
             SaveOptions();
         }
 
@@ -355,7 +363,7 @@ namespace Rainbow_Configurator
             nHexVal |= nLocalVal << 8;
             nHexVal |= MAC[5];
 
-            strMAC = FormatMAC(string.Format("{0,1:X}", nHexVal));
+            strMAC = FormatMAC(string.Format("{0:X12}", nHexVal));
             string sLine;
             StreamWriter sw;
 
@@ -407,7 +415,7 @@ namespace Rainbow_Configurator
             if (txtFile != null)
             {
                 stringContent = txtFile.ReadToEnd();
-                for (i = 0; i < stringContent.Length; i++)
+                for (i = 0; i + 6 < stringContent.Length; i++)
                 {
                     if (stringContent[i] == 'f' && stringContent[i + 1] == 'w' && stringContent[i + 2] == 'v' && stringContent[i + 3] == ':')
                     {

@@ -67,19 +67,22 @@ namespace Rainbow_Configurator.Tests
             Options.MACValue = null;
             files.LoadOptions();
             Assert.Equal("CC:C8:D7:00:01:0A", Options.MACValue);
+
+            files.UpdateMACOption(new byte[] { 0x02, 0xC8, 0xD7, 0x00, 0x01, 0x0B });
+            Assert.Equal("02:C8:D7:00:01:0B", Options.MACValue);
         }
 
         [Fact]
         public void CsvGetsItsHeaderOnceThenOneRowPerCall()
         {
             Assert.True(files.AddRowToCsv(new byte[] { 0xCC, 0xC8, 0xD7, 0, 0, 1 }, "first"));
-            Assert.True(files.AddRowToCsv(new byte[] { 0xCC, 0xC8, 0xD7, 0, 0, 2 }, "second"));
+            Assert.True(files.AddRowToCsv(new byte[] { 0x02, 0xC8, 0xD7, 0, 0, 2 }, "second"));
 
             string[] lines = File.ReadAllLines(Path.Combine(dir, "list.csv"));
             Assert.Equal(3, lines.Length);
             Assert.Equal("DATE TIME;MAC ADDRESS;NOTE", lines[0]);
             Assert.EndsWith(";CC:C8:D7:00:00:01;first;", lines[1]);
-            Assert.EndsWith(";CC:C8:D7:00:00:02;second;", lines[2]);
+            Assert.EndsWith(";02:C8:D7:00:00:02;second;", lines[2]);
         }
 
         [Fact]

@@ -53,7 +53,14 @@ namespace Rainbow_Configurator.Tests
             Options.DBVersion = "1.1.0";
             Assert.False(files.CheckForUpdateDB());
 
+            // Without the date line the version is not taken either.
+            string dbv = Path.Combine(Environment.GetEnvironmentVariable("SERVED"), "dbv");
+            File.WriteAllText(dbv, "cameras\n1.1.0");
             Options.DBVersion = "1.0.0";
+            Assert.False(files.DownloadDBFile());
+            Assert.Equal("1.0.0", Options.DBVersion);
+
+            File.WriteAllText(dbv, "cameras\n1.1.0\n2026-12-01\n");
             Assert.True(files.DownloadDBFile());
             Assert.Equal("served catalogue", File.ReadAllText(Path.Combine(dir, "cameras.mdb")));
             Options.DefaultOptions();
