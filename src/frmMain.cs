@@ -385,8 +385,8 @@ namespace Rainbow_Configurator
             try
             {
                 // IPEndP is built only when it is null. Each command sets it back to null when it
-                // closes the socket, so the next command targets whichever row is selected at that
-                // time.
+                // closes the socket or fails to connect, so the next command targets whichever row
+                // is selected at that time.
                 if (IPEndP == null)
                     IPEndP = new IPEndPoint(a, InitPort);
                 Sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -403,6 +403,9 @@ namespace Rainbow_Configurator
             }
             catch (Exception E)
             {
+                Sock?.Close();
+                IPEndP = null;
+                Sock = null;
                 MessageBox.Show("Impossible to connecto to the RainbowField", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -475,6 +478,9 @@ namespace Rainbow_Configurator
             }
             catch (Exception E)
             {
+                Sock?.Close();
+                IPEndP = null;
+                Sock = null;
                 MessageBox.Show("Impossible to connecto to the RainbowField", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -634,6 +640,9 @@ namespace Rainbow_Configurator
             }
             catch (Exception E)
             {
+                Sock?.Close();
+                IPEndP = null;
+                Sock = null;
                 MessageBox.Show("Impossible to connecto to the RainbowField", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -708,6 +717,9 @@ namespace Rainbow_Configurator
             }
             catch (Exception E)
             {
+                Sock?.Close();
+                IPEndP = null;
+                Sock = null;
                 MessageBox.Show("Impossible to connecto to the RainbowField", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -767,6 +779,9 @@ namespace Rainbow_Configurator
             }
             catch (Exception E)
             {
+                Sock?.Close();
+                IPEndP = null;
+                Sock = null;
                 MessageBox.Show("Impossible to connecto to the RainbowField", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -806,6 +821,9 @@ namespace Rainbow_Configurator
                 return true;
             }
 
+            Sock.Close();
+            IPEndP = null;
+            Sock = null;
             return false;
         }
 
@@ -887,6 +905,9 @@ namespace Rainbow_Configurator
             }
             catch (Exception E)
             {
+                Sock?.Close();
+                IPEndP = null;
+                Sock = null;
                 MessageBox.Show("Impossible to connecto to the RainbowField", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -973,6 +994,9 @@ namespace Rainbow_Configurator
             catch (Exception E)
             {
                 serialPort1.Close();
+                Sock?.Close();
+                IPEndP = null;
+                Sock = null;
                 MessageBox.Show("Impossible to connecto to the RainbowField", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -1008,8 +1032,18 @@ namespace Rainbow_Configurator
                     if ((LenDecode == RNB_LOCAL_ANSWER) && (rnbData.Payload[0] == (byte)0x41)) // (A)
                     {
     
-                        len = serialPort1.Read(Buffer, 0, 6);
-                        if (len > 0)
+                        // The six bytes may come in more than one read, and a read timeout ends
+                        // with fewer.
+                        len = 0;
+                        try
+                        {
+                            while (len < 6)
+                                len += serialPort1.Read(Buffer, len, 6 - len);
+                        }
+                        catch (TimeoutException)
+                        {
+                        }
+                        if (len == 6)
                         {
                             c = 0;
                             for (x = 0; x < 6; x++)
@@ -1449,6 +1483,7 @@ namespace Rainbow_Configurator
             {
                 System.Windows.Forms.MessageBox.Show("Camera Database file does NOT exist! Reinstall application and retry!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Application.Exit();
+                return;
             }
             
             cameraDB.ConnectDB();
@@ -1608,6 +1643,10 @@ namespace Rainbow_Configurator
                         MessageBox.Show("Invalid Password!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
                     }
+                }
+                else
+                {
+                    return;
                 }
 
                 // The MAC goes to eflash as six uppercase hex bytes separated by dots, for example

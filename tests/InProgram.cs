@@ -79,27 +79,6 @@ namespace Rainbow_Configurator.Tests
             return list;
         }
 
-        /// <summary>
-        /// Inside: stops the stand-in units the test was started with.
-        /// </summary>
-        public static void StopUnits()
-        {
-            Process.GetProcessById(int.Parse(Environment.GetEnvironmentVariable("UNITS_PID"))).Kill();
-            // They are gone once their port refuses a connection.
-            for (;;)
-            {
-                try
-                {
-                    new System.Net.Sockets.TcpClient("127.0.0.2", 65534).Close();
-                    System.Threading.Thread.Sleep(100);
-                }
-                catch (System.Net.Sockets.SocketException)
-                {
-                    return;
-                }
-            }
-        }
-
         public static bool Run(object test, Dictionary<string, string> env = null, bool units = false, [CallerMemberName] string method = null)
         {
             string output;
@@ -140,7 +119,6 @@ namespace Rainbow_Configurator.Tests
                 // Ready once both have printed their first line.
                 unitsProcess.StandardOutput.ReadLine();
                 unitsProcess.StandardOutput.ReadLine();
-                start.EnvironmentVariables["UNITS_PID"] = unitsProcess.Id.ToString();
             }
             using (Process p = Process.Start(start))
             {

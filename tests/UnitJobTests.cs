@@ -32,17 +32,39 @@ namespace Rainbow_Configurator.Tests
         }
 
         [Fact]
-        public void ResetDefaultTrueAgainstAUnitFalseWhereNoneAnswers()
+        public void ResetDefaultFalseWhereNoneAnswersThenTrueAgainstTheUnitSelected()
         {
             if (InProgram.Run(this, units: true)) return;
             frmMain fm = InProgram.Start();
-            InProgram.Search(fm, select: 1);
+            // 127.0.0.4 answers the search, takes no frames, and drops its console after a login.
+            var console = new TcpListener(IPAddress.Parse("127.0.0.4"), 65529);
+            console.Start();
+            new Thread(() =>
+            {
+                var b = new byte[1];
+                using (Socket c = console.AcceptSocket())
+                    while (c.Receive(b) == 1 && b[0] != 13) { }
+                console.Stop();
+            }) { IsBackground = true }.Start();
+            Answer(Reply(0x34, "Offline", 4));
+            ListView list = InProgram.Search(fm);
+            ListViewItem offline = list.Items.Cast<ListViewItem>().Single(i => i.Text == "127.0.0.4");
+            ListViewItem unit = list.Items.Cast<ListViewItem>().Single(i => i.Text == "127.0.0.3");
+            var boxes = new Dialogs(Dialogs.Press(DialogResult.OK), Dialogs.Type("txtPassword", "rainbow"), Dialogs.Press(DialogResult.OK), Dialogs.Press(DialogResult.OK));
+
+            offline.Selected = true;
+            Assert.False((bool)Ui.Call(fm, "SendResetDefault"));
+            offline.Selected = false;
+            unit.Selected = true;
             Assert.True((bool)Ui.Call(fm, "SendResetDefault"));
 
-            InProgram.StopUnits();
-            var boxes = new Dialogs(Dialogs.Press(DialogResult.OK));
-            Assert.False((bool)Ui.Call(fm, "SendResetDefault"));
-            Assert.Equal("Impossible to connecto to the RainbowField", Assert.Single(boxes.Seen));
+            unit.Selected = false;
+            offline.Selected = true;
+            Ui.Call(fm, "btnReset_Click");
+            offline.Selected = false;
+            unit.Selected = true;
+            Assert.True((bool)Ui.Call(fm, "SendResetDefault"));
+            Assert.Equal(new[] { "Impossible to connecto to the RainbowField", "Password", "Invalid Password!" }, boxes.Seen);
         }
 
         [Fact]
@@ -126,8 +148,13 @@ namespace Rainbow_Configurator.Tests
         {
             if (InProgram.Run(this, units: true)) return;
             frmMain fm = InProgram.Start();
-            InProgram.Search(fm, select: 0);
+            ListView list = InProgram.Search(fm, select: 0);
             Assert.True((bool)Ui.Call(fm, "SendTest"));
+
+            // Unit 2 writes on its own line, COM2, so COM1 stays silent.
+            list.Items[0].Selected = false;
+            list.Items[1].Selected = true;
+            Assert.False((bool)Ui.Call(fm, "SendTest"));
         }
 
         [Fact]
@@ -161,7 +188,7 @@ namespace Rainbow_Configurator.Tests
             if (InProgram.Run(this, out output, units: true))
             {
                 Assert.Contains("unit 1: login\nunit 1: $fwupgrd", output);
-                Assert.Contains("eflash: 127.0.0.2 CC.C8.D7.00.00.01 " + fw + " 9 bytes", output);
+                Assert.Single(output.Split('\n'), l => l.StartsWith("eflash: 127.0.0.2 CC.C8.D7.00.00.01 " + fw + " 9 bytes"));
                 Assert.Contains("eflash: 127.0.0.3 CC.C8.D7.00.00.02 " + fw + " 9 bytes", output);
                 Assert.DoesNotContain(wrong, output);
                 return;
@@ -180,6 +207,11 @@ namespace Rainbow_Configurator.Tests
             boxes = new Dialogs(Dialogs.Open(wrong), Dialogs.Press(DialogResult.OK));
             Ui.Call(fm, "btnUpdateFW_Click");
             Assert.Equal("The selected firmware is not compatible with the hardware!", boxes.Seen[1]);
+
+            // The password box cancelled: nothing is flashed.
+            boxes = new Dialogs(Dialogs.Open(fw), Dialogs.Press(DialogResult.Cancel));
+            Ui.Call(fm, "btnUpdateFW_Click");
+            Assert.Equal(new[] { "Open", "Password" }, boxes.Seen);
 
             boxes = new Dialogs(Dialogs.Open(fw), Dialogs.Type("txtPassword", "rainbow"));
             Ui.Call(fm, "btnUpdateFW_Click");
