@@ -355,21 +355,21 @@ namespace Rainbow_Configurator
         /// </summary>
         byte[] MakeSeed()
         {
-            byte[] sffs = new byte[16];
+            byte[] seed = new byte[16];
 
             using (RandomNumberGenerator Rng = RandomNumberGenerator.Create())
             {
-                Rng.GetBytes(sffs);
+                Rng.GetBytes(seed);
             }
 
-            return (sffs);
+            return (seed);
         }
 
         bool SendImageRequest()
         {
             byte[] token = new byte[16];
             byte Rnb_Err = 0;
-            ushort LenDecode = 0;
+            ushort DataType = 0;
 
             // Only one row can be selected, since MultiSelect is off, so SelectedItems[0] is that
             // row.
@@ -423,11 +423,10 @@ namespace Rainbow_Configurator
             {
                 len = 0;
             }
-            // The return value is compared with data-type codes such as RNB_ACK, not with a
-            // length. After a receive timeout len is 0, and the check below treats any code other
+            // After a receive timeout len is 0, and the check below treats any data type other
             // than RNB_ACK as failure.
-            LenDecode = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
-            if (LenDecode != RNB_ACK)
+            DataType = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
+            if (DataType != RNB_ACK)
             {
                 Sock.Close();
                 IPEndP = null;
@@ -449,7 +448,7 @@ namespace Rainbow_Configurator
         {
             byte[] token = new byte[16];
             byte Rnb_Err = 0;
-            ushort LenDecode = 0;
+            ushort DataType = 0;
             int i,j,k;
             UInt32 tmp = 0;
             byte[] IPStr = new byte[128];
@@ -505,8 +504,8 @@ namespace Rainbow_Configurator
                 {
                     len = 0;
                 }
-                LenDecode = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
-                if (LenDecode != RNB_LOCAL_GET_CAMERA_PARAM)
+                DataType = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
+                if (DataType != RNB_LOCAL_GET_CAMERA_PARAM)
                 {
                     break;
                 }
@@ -601,7 +600,7 @@ namespace Rainbow_Configurator
             // longer needs it.
             CameraNum = 0;
 
-            if (LenDecode != RNB_LOCAL_GET_CAMERA_PARAM)
+            if (DataType != RNB_LOCAL_GET_CAMERA_PARAM)
             {
                 MessageBox.Show("Impossible to Get cameras parameter", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -614,7 +613,7 @@ namespace Rainbow_Configurator
         {
             byte[] token = new byte[16];
             byte Rnb_Err = 0;
-            ushort LenDecode = 0;
+            ushort DataType = 0;
             int i;
 
             if (lstElements.SelectedItems.Count == 0)
@@ -666,8 +665,8 @@ namespace Rainbow_Configurator
                 {
                     len = 0;
                 }
-                LenDecode = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
-                if (LenDecode != RNB_ACK)
+                DataType = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
+                if (DataType != RNB_ACK)
                 {
                     break;
                 }
@@ -679,7 +678,7 @@ namespace Rainbow_Configurator
 
             CameraNum = 0;
 
-            if (LenDecode != RNB_ACK)
+            if (DataType != RNB_ACK)
             {
                 MessageBox.Show("Impossible to Set cameras Parameters", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -692,7 +691,7 @@ namespace Rainbow_Configurator
         {
             byte[] token = new byte[16];
             byte Rnb_Err = 0;
-            ushort LenDecode = 0;
+            ushort DataType = 0;
 
             if (lstElements.SelectedItems.Count == 0)
             {
@@ -737,14 +736,14 @@ namespace Rainbow_Configurator
             {
                 len = 0;
             }
-            LenDecode = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
+            DataType = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
             Sock.Close();
             IPEndP = null;
             Sock = null;
 
             // Success needs an RNB_LOCAL_ANSWER whose first payload byte is 0x41 ('A'). Any other
             // reply, or no reply, counts as failure. SendTest uses the same check.
-            if( (LenDecode == RNB_LOCAL_ANSWER) && (rnbData.Payload[0] == (byte)0x41) ) // (A)
+            if( (DataType == RNB_LOCAL_ANSWER) && (rnbData.Payload[0] == (byte)0x41) ) // (A)
             {
                 MessageBox.Show("MAC Address Set!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return true;
@@ -760,7 +759,7 @@ namespace Rainbow_Configurator
             // The login line is "$login", then the last two MAC bytes in lowercase hex, then the
             // password, ended by a CR (13). For example, bytes 4D 5E with password "abc" give
             // "$login4d5eabc".
-            string MAC = "$login" + data.bMAC[4].ToString("X2").ToLower() + data.bMAC[5].ToString("X2").ToLower() + password;
+            string sCommand = "$login" + data.bMAC[4].ToString("X2").ToLower() + data.bMAC[5].ToString("X2").ToLower() + password;
 
             IPAddress a = IPAddress.Parse(data.IPAddress);
             int len = 0;
@@ -788,7 +787,7 @@ namespace Rainbow_Configurator
 
             { // wait for login and password
                 Thread.Sleep(500);
-                Sock.Send(Encoding.UTF8.GetBytes(MAC));
+                Sock.Send(Encoding.UTF8.GetBytes(sCommand));
                 line[0] = (byte)13;
                 Sock.Send(line, 1, SocketFlags.None);
             }
@@ -832,7 +831,7 @@ namespace Rainbow_Configurator
         /// </summary>
         bool SendReboot(ResponseData data, string password)
         {
-            string MAC = "$reboot";
+            string sCommand = "$reboot";
 
             byte[] line = new byte[32];
 
@@ -840,7 +839,7 @@ namespace Rainbow_Configurator
             {
                 return false;
             }
-            Sock.Send(Encoding.UTF8.GetBytes(MAC));
+            Sock.Send(Encoding.UTF8.GetBytes(sCommand));
             line[0] = (byte)13;
             Sock.Send(line, 1, SocketFlags.None);
 
@@ -857,7 +856,7 @@ namespace Rainbow_Configurator
         /// </summary>
         bool SetUpgradeMode(ResponseData data, string password)
         {
-            string MAC = "$fwupgrd";
+            string sCommand = "$fwupgrd";
 
             byte[] line = new byte[32];
 
@@ -865,7 +864,7 @@ namespace Rainbow_Configurator
             {
                 return false;
             }
-            Sock.Send(Encoding.UTF8.GetBytes(MAC));
+            Sock.Send(Encoding.UTF8.GetBytes(sCommand));
             line[0] = (byte)13;
             Sock.Send(line, 1, SocketFlags.None);
 
@@ -955,7 +954,7 @@ namespace Rainbow_Configurator
             SelectedRow = lstElements.SelectedItems[0].Index;
             IPAddress a = IPAddress.Parse(resData[SelectedRow].IPAddress);
             int len = 0;
-            ushort LenDecode = 0;
+            ushort DataType = 0;
 
             // The serial line runs at 9600 baud, 8 data bits, no parity, one stop bit and no
             // handshake, with the COM number taken from Options. It is opened before the TCP
@@ -1028,8 +1027,8 @@ namespace Rainbow_Configurator
                 // false.
                 if (len > 0)
                 {
-                    LenDecode = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
-                    if ((LenDecode == RNB_LOCAL_ANSWER) && (rnbData.Payload[0] == (byte)0x41)) // (A)
+                    DataType = UnpackRainbowData(ref Buffer[0], (ushort)len, ref rnbData, 0, ref Rnb_Err, 0, ref token[0]);
+                    if ((DataType == RNB_LOCAL_ANSWER) && (rnbData.Payload[0] == (byte)0x41)) // (A)
                     {
     
                         // The six bytes may come in more than one read, and a read timeout ends
@@ -1053,7 +1052,7 @@ namespace Rainbow_Configurator
                                 // order DecodeRxBuffer wrote them.
                                 Mac += resData[SelectedRow].MAC[c++];
                                 Mac += resData[SelectedRow].MAC[c++];
-                                MacVal = (byte)(byte.Parse(Mac, System.Globalization.NumberStyles.HexNumber));
+                                MacVal = byte.Parse(Mac, System.Globalization.NumberStyles.HexNumber);
                                 if (MacVal != Buffer[x])
                                 {
                                     Result = false;
@@ -1216,7 +1215,7 @@ namespace Rainbow_Configurator
             ushort buflen = 0;
             byte[] ip = new byte[16];
             string ipaddr = string.Empty;
-            int ssss = 0;
+            int port = 0;
 
             NumResponse = 0;
 
@@ -1244,7 +1243,7 @@ namespace Rainbow_Configurator
 
             Cursor.Current = Cursors.WaitCursor;
 
-            res = dlnet.ReceivePacketUDP(llsock, ref RxBuff[0], Timeout, ref ip[0], ref ssss, ref buflen);
+            res = dlnet.ReceivePacketUDP(llsock, ref RxBuff[0], Timeout, ref ip[0], ref port, ref buflen);
             Array.Clear(ip, 0, ip.Length);
 
             // Each pass waits 2 s before the next read. The loop ends at the first read that
@@ -1252,7 +1251,7 @@ namespace Rainbow_Configurator
             do
             {
                 System.Threading.Thread.Sleep(2000);
-                res = dlnet.ReceivePacketUDP(llsock, ref RxBuff[0], Timeout, ref ip[0], ref ssss, ref buflen);
+                res = dlnet.ReceivePacketUDP(llsock, ref RxBuff[0], Timeout, ref ip[0], ref port, ref buflen);
                 if (res > 0)
                 {
                     ipaddr = dlnet.ConvertIPAddress(ip);
@@ -1287,7 +1286,7 @@ namespace Rainbow_Configurator
             if (Len < 4 || Len > RxBuff.Length || RxBuff[1] > Len)
                 return false;
 
-            if (RxBuff[0] != 0xfe || RxBuff[1] < 0x04 || RxBuff[2] != CMD_DISCOVER_TARGET)
+            if (RxBuff[0] != TAG_STATUS || RxBuff[1] < 0x04 || RxBuff[2] != CMD_DISCOVER_TARGET)
                 return false;
 
             var cs1 = 0;
@@ -1450,9 +1449,8 @@ namespace Rainbow_Configurator
             
             rnbData = new rainbow_data();
             // This must run before any UnpackRainbowData call, because the marshaller copies
-            // Payload as a fixed array of MAX_PAYLOAD_SIZE elements. MAX_BUFFER_SIZE has the same
-            // value, 2048.
-            rnbData.Payload = new byte[MAX_BUFFER_SIZE];
+            // Payload as a fixed array of MAX_PAYLOAD_SIZE elements.
+            rnbData.Payload = new byte[MAX_PAYLOAD_SIZE];
             FileManager.LoadOptions();
 
             //Firewall
