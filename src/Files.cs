@@ -54,9 +54,7 @@ namespace Rainbow_Configurator
                 // Open the stream using a StreamReader for easy access.
                 StreamReader reader = new StreamReader(dataStream);
                 // Read the content.
-                string responseFromServer = reader.ReadToEnd();
-                // metto il contenuto letto dal server in una variabile stringa
-                strDbInfo = Convert.ToString(responseFromServer);
+                strDbInfo = reader.ReadToEnd();
                 // Clean up the streams.
                 dataStream.Dispose();
                 reader.Dispose();
@@ -76,9 +74,9 @@ namespace Rainbow_Configurator
         public bool CheckForUpdateDB()
         {
             // ottengo le informazioni di aggiornamento database dal server
-            List<string> ListDhgt = GetDBUpdateInfo();
+            List<string> DBUpdateInfo = GetDBUpdateInfo();
             // Server unreachable: no update is offered.
-            if (ListDhgt == null)
+            if (DBUpdateInfo == null)
             {
                 return false;
             }
@@ -94,7 +92,7 @@ namespace Rainbow_Configurator
             {
                 // Line 1 of the server reply holds the version; a missing line or bad text is
                 // caught and ends in false rather than an exception.
-                VerDbServer = new Version(ListDhgt[1]);
+                VerDbServer = new Version(DBUpdateInfo[1]);
             }
             catch
             {
