@@ -123,9 +123,9 @@ namespace Rainbow_Configurator
             //command to query Cameras table from MDB file
             OleDbCommand myCmd = myConnection.CreateCommand();
             myCmd.CommandText = "SELECT * FROM `tblCameras`";
-            OleDbDataReader brand = myCmd.ExecuteReader();
+            OleDbDataReader Cameras = myCmd.ExecuteReader();
             tblCameras = new DataTable();
-            tblCameras.Load(brand);
+            tblCameras.Load(Cameras);
 
             // The URLs come back in reader order, with DBNull turned into an empty string by
             // ToString.
@@ -145,9 +145,9 @@ namespace Rainbow_Configurator
             //command to query Cameras table from MDB file
             OleDbCommand myCmd = myConnection.CreateCommand();
             myCmd.CommandText = "SELECT * FROM `tblCameras`";
-            OleDbDataReader brand = myCmd.ExecuteReader();
+            OleDbDataReader Cameras = myCmd.ExecuteReader();
             tblCameras = new DataTable();
-            tblCameras.Load(brand);
+            tblCameras.Load(Cameras);
 
             // Each model name lines up with the URL at the same index only if both queries return
             // rows in the same order.
@@ -275,14 +275,14 @@ namespace Rainbow_Configurator
             //command to query Brand tables from MDB file
             OleDbCommand myCmd = myConnection.CreateCommand();
             myCmd.CommandText = "SELECT * FROM `tblBrand`";
-            OleDbDataReader brand = myCmd.ExecuteReader();
+            OleDbDataReader brands = myCmd.ExecuteReader();
             // A new DataTable is filled on every call, replacing the cached copy used by
             // GetCamerasURL and GetCamerasModel.
             tblBrand = new DataTable();
-            tblBrand.Load(brand);
+            tblBrand.Load(brands);
 
 
-            var queryBrand = tblBrand.AsEnumerable().Select(brand1 => brand1["BrandName"].ToString()).ToList();
+            var queryBrand = tblBrand.AsEnumerable().Select(brand => brand["BrandName"].ToString()).ToList();
             return queryBrand;
             
         }

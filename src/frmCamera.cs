@@ -192,8 +192,8 @@ namespace Rainbow_Configurator
 
             // The catalogue numbers brands from 1, so list position 0 is brand 1.
             index++;
-            List<string> IDs = FM.cameraDB.GetCamerasModel(index);
-            cbModel.Items.AddRange(IDs.ToArray());
+            List<string> Models = FM.cameraDB.GetCamerasModel(index);
+            cbModel.Items.AddRange(Models.ToArray());
         }
 
         private void cbModel_SelectedIndexChanged(object sender, EventArgs e)
@@ -201,10 +201,10 @@ namespace Rainbow_Configurator
             if (cbBrand.SelectedIndex == -1 || cbModel.SelectedIndex == -1)
                 return;
 
-            List<string> IDs = FM.cameraDB.GetCamerasURL(cbBrand.SelectedIndex + 1);
+            List<string> URLs = FM.cameraDB.GetCamerasURL(cbBrand.SelectedIndex + 1);
             // The URL list is taken to match the model list position by position. Picking a model
             // overwrites any typed URL.
-            txtURL.Text = IDs[cbModel.SelectedIndex];
+            txtURL.Text = URLs[cbModel.SelectedIndex];
         }
 
         private void btnCameraSettings_Click(object sender, EventArgs e)
